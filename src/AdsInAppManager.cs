@@ -78,6 +78,7 @@ public class AdsInAppManager : MonoBehaviour
 
 		// Fetch Admob Rewarded Video
 		fetchAdmobRewardedVideo();
+		admobRewardedVideo.OnAdRewarded     += HandleRewardBasedVideoRewarded;
 
 		DontDestroyOnLoad (gameObject);
 	}
@@ -97,6 +98,7 @@ public class AdsInAppManager : MonoBehaviour
 
 	private void userCompletedRewardedVideo(){
 		Debug.Log("Give my reward");
+		FindObjectOfType<Store>().userCompletedChartboostVideo();
 	}
 
 	public bool isRewardedVideoAvailable(){
@@ -174,7 +176,6 @@ public class AdsInAppManager : MonoBehaviour
 		AdRequest request;
 		request = new AdRequest.Builder().Build();
 		admobRewardedVideo.LoadAd(request, admobRewardedVideoId);
-		admobRewardedVideo.OnAdRewarded     += HandleRewardBasedVideoRewarded;
 	}
 
 

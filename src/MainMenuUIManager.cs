@@ -44,7 +44,8 @@ public class MainMenuUIManager : MonoBehaviour {
 	}
 
 	public void AppOfTheDayPressed(){
-
+		FindObjectOfType<AdsInAppManager>().ShowIntersitialAds();
+        GameObject.Find ("SoundManager").GetComponent<SoundManager> ().playSound ();
 	}
 
 	public void RateUsPressed(){

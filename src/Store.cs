@@ -21,14 +21,17 @@ public class Store : MonoBehaviour {
 
 
 	/// <summary>
-	/// Only shows the popup and refreshes the display from prefs. The stored cash is not changed
-	/// here.
+	/// Adds the 100 bucks that the popup announces to the stored cash, shows the popup and
+	/// refreshes the display from prefs.
 	/// </summary>
 	public void userCompletedChartboostVideo(){
 
-		GameObject.Find("PopUpManager").GetComponent<PopUpManager>().DisplayPopUp();
-		GameObject.Find("PopUpManager").GetComponent<PopUpManager>().popUpHeadingText.text = "Congratulations";
-		GameObject.Find("PopUpManager").GetComponent<PopUpManager>().popUpMessageText.text = "You have earned 100 bucks";
+		PlayerPrefs.SetInt ("CurrentCash", PlayerPrefs.GetInt ("CurrentCash") + 100);
+		PlayerPrefs.Save ();
+
+		GameObject.Find("PopupManager").GetComponent<PopUpManager>().DisplayPopUp();
+		GameObject.Find("PopupManager").GetComponent<PopUpManager>().popUpHeadingText.text = "Congratulations";
+		GameObject.Find("PopupManager").GetComponent<PopUpManager>().popUpMessageText.text = "You have earned 100 bucks";
 	
 
 		updateMyBucks();
