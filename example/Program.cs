@@ -221,7 +221,7 @@ public static class Program
 
 		GameObject sun = Make("Sun");
 		sun.transform.rotation = Quaternion.Euler(50, 330, 0);
-		Material material = new Material();
+		Material material = new Material { name = "Water" };
 		material.SetVector("WaveSpeed", new Vector4(19, 9, -16, -7));
 		material.SetFloat("_WaveScale", 0.063f);
 		GameObject water = Make("Water");

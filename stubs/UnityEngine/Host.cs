@@ -112,12 +112,14 @@ namespace UnityEngine
 		}
 
 		// Start goes once to each script that has not started; the rest go to the started ones.
+		// Each call starts with a white GUI colour, as each OnGUI does in Unity.
 		static void Each(string message)
 		{
 			foreach (MonoBehaviour behaviour in objects.SelectMany(o => o.components).OfType<MonoBehaviour>().ToArray())
 				if (behaviour.Alive && behaviour.awake && behaviour.enabled && behaviour.gameObject.activeInHierarchy && behaviour.started == (message != "Start"))
 				{
 					behaviour.started = true;
+					GUI.color = Color.white;
 					behaviour.Send(message);
 				}
 		}
