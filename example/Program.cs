@@ -45,7 +45,7 @@ public static class Program
 				Host.Load(int.TryParse(word[1], out int index) ? index : Host.SceneIndex(word[1]));
 				break;
 			case "wait":
-				for (int n = word.Length > 1 ? (int)Math.Round(float.Parse(word[1], CultureInfo.InvariantCulture) / 0.02f) : 1; n > 0 && !Host.quit; n--)
+				for (int n = word.Length > 1 ? (int)Math.Round(float.Parse(word[1], CultureInfo.InvariantCulture) / Host.frameTime) : 1; n > 0 && !Host.quit; n--)
 					Host.Frame();
 				break;
 			case "key":

@@ -44,12 +44,11 @@ namespace SWS
 
 		void Place(float time)
 		{
-			float distance = time * speed;
 			int i = 1;
-			for (; i < points.Length - 1 && distance > (points[i] - points[i - 1]).magnitude; i++)
-				distance -= (points[i] - points[i - 1]).magnitude;
+			while (i < points.Length - 1 && TimeAt(i) < time)
+				i++;
 			Vector3 direction = points[i] - points[i - 1];
-			transform.position = points[i - 1] + direction * (distance / direction.magnitude);
+			transform.position = points[i - 1] + direction * ((time - TimeAt(i - 1)) * speed / direction.magnitude);
 			transform.rotation = Quaternion.LookRotation(direction);
 		}
 	}

@@ -19,6 +19,7 @@ namespace UnityEngine
 		public static readonly List<string> drawn = new List<string>();
 		public static string pressed;
 		public static bool quit;
+		public const float frameTime = 0.02f;
 
 		internal static bool building;
 		internal static int pending = -1;
@@ -76,10 +77,9 @@ namespace UnityEngine
 		// One frame, in Unity's order; events (a click, a trigger) come after Start, before Update.
 		public static void Frame(Action events = null)
 		{
-			const float seconds = 0.02f;
 			frame++;
-			realtime += seconds;
-			Time.deltaTime = seconds * Time.timeScale;
+			realtime += frameTime;
+			Time.deltaTime = frameTime * Time.timeScale;
 			Time.now += Time.deltaTime;
 			Each("Start");
 			if (events != null)
