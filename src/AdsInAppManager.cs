@@ -12,7 +12,7 @@ public class AdsInAppManager : MonoBehaviour
 {
 
 #region Admob Ads
-	string appId;
+	string appId = "YOUR_ADMOB_APP_ID";
 	string admobBannerId; 
 	string admobInterstitialId;
 	string admobRewardedVideoId;
@@ -69,6 +69,7 @@ public class AdsInAppManager : MonoBehaviour
 		// Admob Initialize
 		admobBannerId              =   "YOUR_ADMOB_BANNER_ID";
 		admobInterstitialId        =   "YOUR_ADMOB_INTERSTITIAL_ID";
+		admobRewardedVideoId       =   "YOUR_ADMOB_REWARDED_VIDEO_ID";
 
 		// Show Admob Banner
 		fetchAdmobBannerAd();

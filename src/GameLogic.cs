@@ -135,15 +135,14 @@ public class GameLogic : MonoBehaviour {
 		PlayerPrefs.Save();
 	
 
-		// Once every checkpoint has destroyed itself, this branch runs on every frame, starting a
-		// new coroutine each frame until the scene loads.
+		// Once every checkpoint has destroyed itself, or the time has run out, its branch runs on
+		// every frame, starting a new coroutine each frame until the scene loads.
 		if(checkpointGameObject.transform.childCount==0){
 			StartCoroutine(levelCompleted());
+		}
 
-			if(timer<=0){
-					StartCoroutine(levelEnded());
-			}
-
+		if(timer<=0){
+			StartCoroutine(levelEnded());
 		}
 
 	}

@@ -16,7 +16,7 @@ public class LookAtTargetController : MonoBehaviour {
 			if (smooth)
 			{
 				// Look at and dampen the rotation
-				Quaternion rotation = Quaternion.LookRotation(transform.position - Target.position);
+				Quaternion rotation = Quaternion.LookRotation(Target.position - transform.position);
 				// Each frame turns a fraction (deltaTime * damping) of the remaining angle, so
 				// larger damping turns faster.
 				transform.rotation = Quaternion.Slerp(transform.rotation, rotation, Time.deltaTime * damping);

@@ -32,7 +32,10 @@ public class LevelTests : GameTest
 		Run("wait 1");
 		Assert.Equal("02:04", Get<Text>("Timer").text);
 		Assert.True(PlayerPrefs.GetFloat("timeSpentInGame") > 1);
-		Assert.Same(Checkpoint(2, 1).transform, Get<LookAtTargetController>("arrow_pointer").Target);
+		Transform arrow = Find("arrow_pointer").transform;
+		Assert.Same(Checkpoint(2, 1).transform, arrow.GetComponent<LookAtTargetController>().Target);
+		Vector3 toCheckpoint = Checkpoint(2, 1).transform.position - arrow.position;
+		Assert.True((arrow.forward * toCheckpoint.magnitude - toCheckpoint).magnitude < 1);
 		Assert.True(Checkpoint(2, 1).activeSelf && !Checkpoint(2, 2).activeSelf && !Checkpoint(2, 3).activeSelf);
 		Assert.False(Get<AudioSource>("MusicManager").enabled);
 	}
@@ -58,8 +61,10 @@ public class LevelTests : GameTest
 	}
 
 	[Fact]
-	public void LastCheckpointAfterTheTimeFailsTheLevel()
+	public void RunningOutOfTimeFailsTheLevel()
 	{
+		Assert.Contains("scene 4 LevelFailed loaded", Play(1, 1) + Run("wait 3.5"));
+		Run("load MainMenu");
 		Play(1, 1);
 		string output = Run("wait 1", "exit Checkpoint1 Bike(Clone)", "exit Checkpoint2 Bike(Clone)", "exit Checkpoint3 Bike(Clone)", "wait 2.1");
 		Assert.Contains("scene 4 LevelFailed loaded", output);

@@ -1,6 +1,6 @@
 // Stands in for the Google Mobile Ads plug-in (GoogleMobileAds.Api, AdMob): no ad service is
-// reached. A request loads at once, a shown ad is printed and unloaded, and a rewarded video is
-// watched to the end.
+// reached. A request loads at once (a rewarded video's only with an ad unit id), a shown ad is
+// printed and unloaded, and a rewarded video is watched to the end.
 using System;
 
 namespace GoogleMobileAds.Api
@@ -60,7 +60,7 @@ namespace GoogleMobileAds.Api
 		public static RewardBasedVideoAd Instance => instance;
 		public event EventHandler<Reward> OnAdRewarded;
 
-		public void LoadAd(AdRequest request, string adUnitId) => loaded = true;
+		public void LoadAd(AdRequest request, string adUnitId) => loaded = adUnitId != null;
 		public bool IsLoaded() => loaded;
 
 		public void Show()
