@@ -18,7 +18,6 @@ public class Checkpoint : MonoBehaviour {
 	void OnTriggerExit(Collider col) {
 
 
-		AudioSource audio = GameObject.Find ("ScriptManager").GetComponent<AudioSource>();
 		GameObject.Find ("SoundManager").GetComponent<SoundManager> ().soundToPlay = GameObject.Find ("ScriptManager").GetComponent<MainGameUIManager>().checkpointClip;
 		GameObject.Find ("SoundManager").GetComponent<SoundManager> ().playSound ();
 		// Puts the click clip back so that later UI calls to playSound play the click and not the

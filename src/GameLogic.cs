@@ -40,7 +40,7 @@ public class GameLogic : MonoBehaviour {
 
 		int  carSelected = 0;
 		
-		_playerCar =(GameObject) Instantiate (bikePrefabs[carSelected]);
+		_playerCar = Instantiate (bikePrefabs[carSelected]);
 
 
 
