@@ -159,23 +159,20 @@ public class AdsInAppManager : MonoBehaviour
 	// banner admob			
 	private void fetchAdmobBannerAd(){
 		admobBannerView = new BannerView(admobBannerId, AdSize.Banner, AdPosition.Top);
-		AdRequest request;
-		request = new AdRequest.Builder().Build();
+		AdRequest request = new AdRequest.Builder().Build();
 		admobBannerView.LoadAd(request);
 		admobBannerView.Show();
 	}
 
 	private void fetchAdmobInterstitial(){
 		admobInterstitial   = new InterstitialAd(admobInterstitialId);
-		AdRequest request;
-		request = new AdRequest.Builder().Build();
+		AdRequest request = new AdRequest.Builder().Build();
 		admobInterstitial.LoadAd(request);
 	}
 
 	private void fetchAdmobRewardedVideo(){
 		admobRewardedVideo  = RewardBasedVideoAd.Instance;
-		AdRequest request;
-		request = new AdRequest.Builder().Build();
+		AdRequest request = new AdRequest.Builder().Build();
 		admobRewardedVideo.LoadAd(request, admobRewardedVideoId);
 	}
 
