@@ -11,7 +11,7 @@ public class Store : MonoBehaviour {
 		
 		int currentCash = PlayerPrefs.GetInt ("CurrentCash");
 		// An absent CurrentCash key reads as 0 and is shown as "0".
-		myBucksIndicator.text = string.Empty + currentCash;
+		myBucksIndicator.text = currentCash.ToString();
 	}
 	
 	// Update is called once per frame
@@ -39,6 +39,6 @@ public class Store : MonoBehaviour {
 
 	public void updateMyBucks(){
 		int currentCash = PlayerPrefs.GetInt ("CurrentCash");
-		myBucksIndicator.text = string.Empty + currentCash;
+		myBucksIndicator.text = currentCash.ToString();
 	}
 }
